@@ -16,6 +16,7 @@ public class GameTests : IDisposable {
 		LapTimer.isLevelComp = LapTimer.isLevelFailed = LapTimer.overTime = LapTimer.isUAdShow = false;
 		PlayerPrefs.DeleteAll();
 		Time.timeScale = 1;
+		Application.loadedLevelName = null;
 		Console.SetOut(log);
 		scene = Program.BuildScene();
 		gui = scene[0].GetComponent<GUI_Script>();
