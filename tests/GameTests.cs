@@ -45,6 +45,17 @@ public class GameTests : IDisposable {
 		Assert.Equal(color, gui.bikeSpeed.color);
 	}
 
+	// The ad shows on the frame after the pause.
+	void AssertPausedThenShown(string ad){
+		Assert.True(GUI_Script.isPause);
+		Assert.Equal(0, Time.timeScale);
+		Assert.DoesNotContain(ad, log.ToString());
+		Frame(0);
+		Assert.Contains(ad, log.ToString());
+		GUI_Script.isPause = false;
+		Time.timeScale = 1;
+	}
+
 	bool Drew(string text){
 		return GUI.drawn.Exists(line => line.StartsWith(text));
 	}
@@ -81,21 +92,10 @@ public class GameTests : IDisposable {
 	[Fact]
 	public void PauseButtonAndEscapePauseThenAnAdShowsNextFrame(){
 		Click(0.93f, 0.05f);
-		Assert.True(GUI_Script.isPause);
-		Assert.Equal(0, Time.timeScale);
-		Assert.DoesNotContain("video ad shown", log.ToString());
-		Frame(0);
-		Assert.Contains("video ad shown", log.ToString());
-		GUI_Script.isPause = false;
-		Time.timeScale = 1;
+		AssertPausedThenShown("video ad shown");
 		Input.keyDown = KeyCode.Escape;
 		Frame(0);
-		Assert.True(GUI_Script.isPause);
-		Assert.Equal(0, Time.timeScale);
-		Assert.DoesNotContain("interstitial shown", log.ToString());
-		Frame(0);
-		Assert.Contains("interstitial shown", log.ToString());
-		GUI_Script.isPause = false;
+		AssertPausedThenShown("interstitial shown");
 		LapTimer.isLevelComp = true;
 		Input.keyDown = KeyCode.Escape;
 		Frame(0);
