@@ -16,6 +16,8 @@ public class GameTests : IDisposable {
 		LapTimer.isLevelComp = LapTimer.isLevelFailed = LapTimer.overTime = LapTimer.isUAdShow = false;
 		PlayerPrefs.DeleteAll();
 		Time.timeScale = 1;
+		Screen.width = 1280;
+		Screen.height = 720;
 		Application.loadedLevelName = null;
 		Console.SetOut(log);
 		scene = Program.BuildScene();
@@ -91,6 +93,8 @@ public class GameTests : IDisposable {
 
 	[Fact]
 	public void PauseButtonAndEscapePauseThenAnAdShowsNextFrame(){
+		Screen.width = 640;
+		Screen.height = 480;
 		Click(0.93f, 0.05f);
 		AssertPausedThenShown("video ad shown");
 		Input.keyDown = KeyCode.Escape;

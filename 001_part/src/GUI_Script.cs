@@ -44,10 +44,6 @@ public class GUI_Script : MonoBehaviour {
 	public UISlider slider;
 
 	
-	public GUI_Script(){
-		SW=Screen.width;
-		SH=Screen.height;
-	}
 	public virtual void Start(){
 
 
@@ -62,6 +58,8 @@ public class GUI_Script : MonoBehaviour {
 	}
 	
 	public virtual void  OnGUI (){
+		SW=Screen.width;
+		SH=Screen.height;
 		compTitleText.fontSize = (int)(SW*0.035f);
 		compText.fontSize = (int)(SW*0.032f);
 		headtingText.fontSize = (int)(SW*0.03f);
