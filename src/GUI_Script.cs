@@ -25,7 +25,7 @@ public class GUI_Script : MonoBehaviour {
 
 	bool runOnce;
 	
-	int i;
+	int loadingStep;
 
 	public float x;
 	public float y;
@@ -102,19 +102,19 @@ public class GUI_Script : MonoBehaviour {
 						panel.enabled = true;
 				
 				
-				int angle = (int)(Mathf.Round(bike.rigidbody.velocity.magnitude * 100) / 100);
-				int num = (int)(angle * 2.5f);
-				float num2 = num / 100;
+				int speed = (int)(Mathf.Round(bike.rigidbody.velocity.magnitude * 100) / 100);
+				int shownSpeed = (int)(speed * 2.5f);
+				float num2 = shownSpeed / 100;
 				
-				if(num < 40)
+				if(shownSpeed < 40)
 					bikeSpeed.color = Color.green;
 				else
-				if(num < 80)
+				if(shownSpeed < 80)
 					bikeSpeed.color = Color.yellow;
 				else
 					bikeSpeed.color = Color.red;
 
-				bikeSpeed.text =  "" + num;
+				bikeSpeed.text =  "" + shownSpeed;
 
 				if(LapTimer.myPos > 3)
 					playerPos.color = Color.red;
@@ -242,14 +242,14 @@ public class GUI_Script : MonoBehaviour {
 		}
 
 	
-		float LDanX = Screen.width-(Screen.width*0.1f)+(Screen.width*0.1f/2);
+		float loadingX = Screen.width-(Screen.width*0.1f)+(Screen.width*0.1f/2);
 		
-		float LDanY = (Screen.width*0.1f/2);
+		float loadingY = (Screen.width*0.1f/2);
 		if(loadingStatus){
-				GUIUtility.RotateAroundPivot((i++)*10, new Vector2(LDanX,LDanY));// for rotation
+				GUIUtility.RotateAroundPivot((loadingStep++)*10, new Vector2(loadingX,loadingY));// for rotation
 				GUI.DrawTexture (new Rect(Screen.width-(Screen.width*0.1f), 0 ,Screen.width*0.1f, Screen.width*0.1f ), loading);
 		}
-		i++;
+		loadingStep++;
 
 	}
 	
