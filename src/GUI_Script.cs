@@ -95,16 +95,15 @@ public class GUI_Script : MonoBehaviour {
 						int sec = LapTimer.totTime%60;
 
 						if(sec>9)
-							time.text = "0" + (LapTimer.totTime/60) + ":" + (LapTimer.totTime % 60);
+							time.text = "0" + min + ":" + sec;
 						else
-							time.text = "0" + (LapTimer.totTime/60) + ":" + "0" + (LapTimer.totTime % 60);
+							time.text = "0" + min + ":0" + sec;
 
 						panel.enabled = true;
 				
 				
 				int speed = (int)(Mathf.Round(bike.rigidbody.velocity.magnitude * 100) / 100);
 				int shownSpeed = (int)(speed * 2.5f);
-				float num2 = shownSpeed / 100;
 				
 				if(shownSpeed < 40)
 					bikeSpeed.color = Color.green;
@@ -168,14 +167,13 @@ public class GUI_Script : MonoBehaviour {
 						
 			GUI.Button(new Rect(SW*0.34f ,SH*0.2f ,SW*0.16f ,SH*0.09f),"LAP COMPLETED",compTitleText);
 			
-			int time = PlayerPrefs.GetInt("time",0);
-			if ((LapTimer.totTime <= time) || (time == 0)) {
+			int bestTime = PlayerPrefs.GetInt("time",0);
+			if ((LapTimer.totTime <= bestTime) || (bestTime == 0)) {
 				GUI.DrawTexture(new Rect(SW*0.45f, SH*0.45f, SW*0.13f, SH*0.13f),newImageBoard);
 				GUI.Label(new Rect(SW*0.36f,SH*0.33f,300,300),"CONGRATULATION",compText);
 			}
 
-			int tim = PlayerPrefs.GetInt("time",0);
-			setTime(tim);
+			setTime(bestTime);
 			
 			int tim1 = PlayerPrefs.GetInt("Player1",0);
 			int sec = (tim1%60);
